@@ -95,13 +95,13 @@ namespace SupportAssistent
 
 			// Any failure to read the identity or its SID yields "unbekannt" instead of an
 			// exception.
-			if (windowsIdentity?.User == null)
-			{
-				return "unbekannt";
-			}
-
 			try
 			{
+				if (windowsIdentity?.User == null)
+				{
+					return "unbekannt";
+				}
+
 				return windowsIdentity.User.ToString();
 			}
 			catch
