@@ -27,14 +27,18 @@ namespace SupportAssistent
 			ManagementScope scope = new ManagementScope();
 			ObjectQuery query = new ObjectQuery("SELECT Architecture FROM Win32_Processor");
 
+			ushort architecture;
 			// Create a searcher with the options just created
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+			using (ManagementObjectCollection ergebnis = searcher.Get())
 			// Only the first processor returned by the query is read.
-			ManagementObjectCollection.ManagementObjectEnumerator mObject = searcher.Get().GetEnumerator();
-			mObject.MoveNext();
-			// WMI delivers Architecture as a boxed uint16, and unboxing needs that exact type, so
-			// the cast must stay ushort.
-			ushort architecture = (ushort)mObject.Current["Architecture"];
+			using (ManagementObjectCollection.ManagementObjectEnumerator mObject = ergebnis.GetEnumerator())
+			{
+				mObject.MoveNext();
+				// WMI delivers Architecture as a boxed uint16, and unboxing needs that exact type, so
+				// the cast must stay ushort.
+				architecture = (ushort)mObject.Current["Architecture"];
+			}
 
 			switch (architecture)
 			{
