@@ -251,14 +251,12 @@ namespace SupportAssistent
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
 				// Get the collection
-				List<ManagementObject> os = searcher.Get().Cast<ManagementObject>().ToList();
+				List<ManagementObject> computerSysteme = searcher.Get().Cast<ManagementObject>().ToList();
 
-				// Use the .Count property (not a .Count() method)
-				if (os.Count > 0)
+				if (computerSysteme.Count > 0)
 				{
-
 					// A null Manufacturer makes ToString throw, which ends in "nicht ermittelbar".
-					return os[0]["Manufacturer"].ToString();
+					return computerSysteme[0]["Manufacturer"].ToString();
 				}
 
 				return "unbekannt";
@@ -284,14 +282,12 @@ namespace SupportAssistent
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
 				// Get the collection
-				List<ManagementObject> os = searcher.Get().Cast<ManagementObject>().ToList();
+				List<ManagementObject> computerSysteme = searcher.Get().Cast<ManagementObject>().ToList();
 
-				// Use the .Count property (not a .Count() method)
-				if (os.Count > 0)
+				if (computerSysteme.Count > 0)
 				{
-
 					// A null Model makes ToString throw, which ends in "nicht ermittelbar".
-					return os[0]["Model"].ToString();
+					return computerSysteme[0]["Model"].ToString();
 				}
 
 				return "unbekannt";
