@@ -54,6 +54,6 @@ namespace SupportAssistent
         /// Sprachversion des aktiven Betriebssystems
         /// </summary>
         [XmlElement(ElementName = "Betriebssytem-BenutzerSprache")]
-        public string BetriebssytemSprache { get; set; }
+        public string BetriebssystemSprache { get; set; }
     }
 }

@@ -21,7 +21,7 @@ namespace SupportAssistent
 		/// CPU-Architektur
 		/// </summary>
 		/// <returns>Architektur</returns>
-		public static string GetCpuArchticture()
+		public static string GetCpuArchitecture()
 		{
 			// https://docs.microsoft.com/en-us/windows/win32/wmisdk/
 			ManagementScope scope = new ManagementScope();

@@ -79,7 +79,7 @@ namespace SupportAssistent
 			string architektur;
 			try
 			{
-				architektur = Funktionen.GetCpuArchticture();
+				architektur = Funktionen.GetCpuArchitecture();
 			}
 			catch
 			{
@@ -113,7 +113,7 @@ namespace SupportAssistent
 				WindowsVerzeichnis = Environment.GetFolderPath(Environment.SpecialFolder.Windows),
 				SystemVerzeichnis = Environment.SystemDirectory,
 				BenutzerSprache = CultureInfo.CurrentUICulture.Name,
-				BetriebssytemSprache = CultureInfo.InstalledUICulture.Name
+				BetriebssystemSprache = CultureInfo.InstalledUICulture.Name
 			};
 		}
 
